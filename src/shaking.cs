@@ -1,0 +1,215 @@
+using UnityEngine;
+
+/// <summary>
+/// Weapon recoil and hit feedback: random weapon and camera sway, a position tween, and a fading
+/// light flash.
+/// </summary>
+public class shaking : MonoBehaviour {
+	public float yShaking;
+	public float zShaking;
+	public float xShaking;
+	
+	public TweenPosition tPos;	
+	
+	public GameObject cam;
+	
+	public gPlayer gplayer;
+	
+	public TweenAlpha lightEffect;
+	
+	private bool loop = false;
+	
+	// Use this for initialization
+	void Start () {		
+		if(db.GetMusic() == 1){
+			GetComponent<AudioSource>().Play();
+		}
+		
+		if(db.GetFx() == 1){
+			NGUITools.soundVolume = 1;
+		}else{
+			NGUITools.soundVolume = 0;
+		}
+	}
+	
+	void CreateEnd(){
+		// Every shake tween starts from this captured position.
+		tPos.from = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+	}
+	
+	void shakeWeapons()
+	{
+		// The active weapon sets the kick. Yaw goes left or right at random on the weapon, and the
+		// camera pitches upward.
+		float rot = gplayer.getActiveShaking();
+		
+		int val = Randoms.GetRandomPlayStyle();
+		
+		Quaternion rt1 = transform.rotation;
+		
+		if(val == 0){
+			transform.rotation = rt1*Quaternion.Euler(0,rot,0);			
+		}else{
+			transform.rotation = rt1*Quaternion.Euler(0,-rot,0);	
+		}
+		
+		Quaternion rt2 = cam.transform.rotation;
+			cam.transform.rotation = rt2*Quaternion.Euler(-rot,0,0);			
+	}
+	
+	public void OnShaking(){
+		
+		int rnd = Randoms.GetRandomItem(0,5);
+		float shk = gplayer.getActiveShaking();
+		
+		
+		tPos.Reset();
+		
+		shakeWeapons();
+		
+		// The multiply compounds on each shot. With shk 1, a y of 0.1 becomes 0.2, then 0.4. x is
+		// zeroed, so recoil never moves sideways.
+		xShaking = 0;
+		yShaking = yShaking*shk*2;
+		zShaking = zShaking*shk*2;
+		
+		// A value outside 0-5 leaves tPos.to as it was after the previous shot. Cases 2 and 3
+		// match, so that direction is twice as likely.
+		switch(rnd){
+			case 0:
+				tPos.to = new Vector3(tPos.from.x-xShaking, tPos.from.y+yShaking, tPos.from.z+zShaking);
+				tPos.duration = .7f;
+				break;
+			case 1: 
+				tPos.to = new Vector3(tPos.from.x-xShaking, tPos.from.y-yShaking, tPos.from.z+zShaking);		
+				tPos.duration = .7f;
+				break;	
+			case 2: 
+				tPos.to = new Vector3(tPos.from.x-xShaking, tPos.from.y-yShaking, tPos.from.z-zShaking);				
+				tPos.duration = .7f;
+				break;
+			case 3: 
+				tPos.to = new Vector3(tPos.from.x-xShaking, tPos.from.y-yShaking, tPos.from.z-zShaking);				
+				tPos.duration = .7f;
+				break;
+			case 4: 
+				tPos.to = new Vector3(tPos.from.x+xShaking, tPos.from.y+yShaking, tPos.from.z-zShaking);
+				tPos.duration = .7f;
+				break;
+			case 5: 
+				tPos.to = new Vector3(tPos.from.x+xShaking, tPos.from.y-yShaking, tPos.from.z+zShaking);
+				tPos.duration = .7f;
+				break;			
+		}
+		
+		tPos.Play(true);
+	}
+	
+	public void OnShaking_IveBeenShot(){
+		
+		
+		// While effectLoop is running, single hits skip the flash so the looping tween is not
+		// reset.
+		if(!loop){
+			lightEffect.Reset();
+			lightEffect.from = .7f;		
+			lightEffect.to = 0;
+			lightEffect.duration = 1;
+			lightEffect.Play(true);
+		}
+		
+		int rnd = Randoms.GetRandomItem(0,5);
+		
+		tPos.Reset();
+		
+		// A fixed 0.4-degree kick, independent of the weapon.
+		float rot = .4f;
+		
+		int val = Randoms.GetRandomPlayStyle();
+		
+		Quaternion rt1 = transform.rotation;
+		
+		if(val == 0){
+			transform.rotation = rt1*Quaternion.Euler(0,rot,0);			
+		}else{
+			transform.rotation = rt1*Quaternion.Euler(0,-rot,0);			
+		}
+		
+		Quaternion rt2 = cam.transform.rotation;
+		cam.transform.rotation = rt2*Quaternion.Euler(-rot,0,0);
+		
+		switch(rnd){
+			case 0:
+				// xShaking is 0 after any OnShaking call, and z is left unchanged here.
+				tPos.to = new Vector3(tPos.from.x-xShaking, tPos.from.y+yShaking, tPos.from.z);
+				tPos.duration = 1f;
+				break;
+			case 1: 
+				tPos.to = new Vector3(tPos.from.x-xShaking, tPos.from.y-yShaking, tPos.from.z);			
+				tPos.duration = 1f;
+				break;
+			case 2: 
+				tPos.to = new Vector3(tPos.from.x-xShaking, tPos.from.y-yShaking, tPos.from.z);			
+				tPos.duration = 1f;
+				break;
+			case 3: 
+				tPos.to = new Vector3(tPos.from.x+xShaking, tPos.from.y-yShaking, tPos.from.z);			
+				tPos.duration = 1f;
+				break;
+			case 4: 
+				tPos.to = new Vector3(tPos.from.x+xShaking, tPos.from.y+yShaking, tPos.from.z);				
+				tPos.duration = 1f;
+				break;
+			case 5: 
+				tPos.to = new Vector3(tPos.from.x+xShaking, tPos.from.y-yShaking, tPos.from.z);				
+				tPos.duration = 1f;
+				break;			
+		}
+		tPos.Play(true);
+	}
+	
+	/// <summary>
+	/// Repeating flash from 0.7 alpha to 0 every 1.5 s after a 0.4 s delay. endEffectLoop replaces
+	/// it with a single 2 s fade and restores per-hit flashes.
+	/// </summary>
+	public void effectLoop(){
+		loop = true;
+		lightEffect.Reset();
+		lightEffect.from = .7f;		
+		lightEffect.to = 0;
+		lightEffect.duration = 1.5f;
+		lightEffect.style = UITweener.Style.Loop; 
+		lightEffect.delay = .4f;
+		lightEffect.Play(true);
+	}
+	
+	public void endEffectLoop(){
+		loop = false;
+		lightEffect.Reset();
+		lightEffect.from = .7f;		
+		lightEffect.to = 0;
+		lightEffect.style = UITweener.Style.Once; 
+		lightEffect.duration = 2f;
+		lightEffect.delay = 0f;
+		lightEffect.Play(true);
+	}
+	
+	/// <summary>
+	/// Not saved here; togleonoffbutton stores the setting.
+	/// </summary>
+	public void CloseFx(){
+		NGUITools.soundVolume = 0f;
+	}
+	
+	public void OpenFx(){
+		NGUITools.soundVolume = 1f;
+	}
+	
+	public void CloseMusic(){
+		GetComponent<AudioSource>().Stop();
+	}
+	
+	public void OpenMusic(){
+		GetComponent<AudioSource>().Play();
+	}
+}
