@@ -181,7 +181,7 @@ public class gPlayer : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Invoke takes its delay in seconds; reloadDelayMs is passed unchanged.
+	/// Invoke takes its delay in seconds, so reloadDelayMs is converted.
 	/// </summary>
 	public void reload(){
 		
@@ -192,13 +192,13 @@ public class gPlayer : MonoBehaviour {
 				masterWespons.GetComponent<WeaponsInfo>().reloadSound.Play();
 			}
 			masterWespons.GetComponent<Animation>().Play("reload");			
-			Invoke("reloadWait",masterWespons.GetComponent<WeaponsInfo>().reloadDelayMs);
+			Invoke("reloadWait",masterWespons.GetComponent<WeaponsInfo>().reloadDelayMs / 1000f);
 		}else {
 			if (db.GetFx() == 1){
 				slaveWespons.GetComponent<WeaponsInfo>().reloadSound.Play();
 			}
 			slaveWespons.GetComponent<Animation>().Play("reload");
-			Invoke("reloadWait",slaveWespons.GetComponent<WeaponsInfo>().reloadDelayMs);
+			Invoke("reloadWait",slaveWespons.GetComponent<WeaponsInfo>().reloadDelayMs / 1000f);
 		}
 	}
 	

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class levelSelectButton : MonoBehaviour {
+	
+	public int level;
+	public GameObject menu;
+	
+	void OnClick(){
+		menu.SendMessage("loadSelectLevel", level);
+	}
+}
