@@ -9,25 +9,25 @@ public class LoadoutTests {
 		PlayerPrefs.SetInt("COIN", 2000);
 		s = new MenuScene();
 		PlayerLoop.Frame(0.125f);
-		Scene.Click(s.menu, "TempLClick");
+		Host.Click(s.menu, "TempLClick");
 	}
 
 	[Fact]
 	public void BuyingAWeaponSpendsItsPriceRecordsItAndEquipsIt() {
 		Assert.True(s.env.loadingPanel.active);
-		Scene.Frames(1.25f);
+		Host.Frames(1.25f);
 		Assert.False(s.env.loadingPanel.active);
 		Assert.Equal("m4", db.GetPrimaryW());
 		Assert.Equal("pistol", db.GetSecondaryW());
 		Assert.True(db.isButItem("m4") && db.isButItem("pistol"));
 		Assert.True(s.env.okPrimary.active && s.env.okSecondary.active);
 
-		Scene.Click(s.primaries[1], "OnClickItem");
+		Host.Click(s.primaries[1], "OnClickItem");
 		Assert.Equal("1200", s.env.xpPr.text);
 		Assert.True(s.env.buttonBuyPR.active);
-		Scene.Click(s.env, "OnClick_BuyPR");
+		Host.Click(s.env, "OnClick_BuyPR");
 		Assert.True(s.env.buyDialogPanel.active);
-		Scene.Click(s.env, "OnClick_BuyOk");
+		Host.Click(s.env, "OnClick_BuyOk");
 
 		Assert.Equal(800, db.getGlobalCoin());
 		Assert.Equal("800", s.env.coinLabel.text);
