@@ -14,6 +14,8 @@ public static class Scene {
 		PlayerPrefs.DeleteAll();
 		Application.loadedLevelName = "";
 		NGUITools.soundVolume = 1f;
+		GoogleIAB.products.Clear();
+		NetworkPopup_Variables.didDisplayAd = false;
 		Localization.instance.currentLanguage = "English";
 	}
 
