@@ -188,7 +188,7 @@ public class LevelScene {
 
 	static GameObject Weapon(string name, int bullets, float shootDelay, float reloadDelayMs, int healthImpact) {
 		WeaponsInfo w = Host.Add<WeaponsInfo>(name);
-		w.reloadBullet = bullets;
+		w.reloadBullet = w.bullet = bullets;
 		w.clipGun = 5;
 		w.shakingVal = 1;
 		w.shootDelay = shootDelay;

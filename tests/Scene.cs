@@ -19,6 +19,10 @@ public static class Scene {
 		Localization.instance.currentLanguage = "English";
 	}
 
+	public static void Near(Quaternion expected, Quaternion actual) {
+		Assert.Equal(new[] { expected.x, expected.y, expected.z, expected.w }, new[] { actual.x, actual.y, actual.z, actual.w }, (a, b) => System.Math.Abs(a - b) < 1e-4);
+	}
+
 	/// <summary>
 	/// What the engine printed while the action ran.
 	/// </summary>
