@@ -42,8 +42,8 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) {
 			GameObject go = obj as GameObject;
 			if (go == null || go.destroyed) return;
-			go.transform.SetParent(null, false);
 			go.DestroyTree();
+			go.transform.SetParent(null, false);
 		}
 
 		public static void DontDestroyOnLoad(Object target) {
