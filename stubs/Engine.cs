@@ -49,13 +49,24 @@ namespace UnityEngine {
 		public static void DontDestroyOnLoad(Object target) {
 		}
 
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
+		/// <summary>
+		/// The named method of a type or its bases, private ones too; looked up once a type.
+		/// </summary>
 		internal static MethodInfo FindMethod(Type type, string methodName) {
-			for (Type t = type; t != null; t = t.BaseType) {
+			MethodInfo found;
+			if (methods.TryGetValue((type, methodName), out found)) return found;
+			for (Type t = type; t != null && found == null; t = t.BaseType) {
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (m.Name == methodName && m.GetParameters().Length <= 1) return m;
+					if (m.Name == methodName && m.GetParameters().Length <= 1) {
+						found = m;
+						break;
+					}
 				}
 			}
-			return null;
+			methods[(type, methodName)] = found;
+			return found;
 		}
 
 		internal static void Call(MethodInfo m, object target, object value) {
