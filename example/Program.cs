@@ -46,9 +46,10 @@ public static class Host {
 }
 
 /// <summary>
-/// The menu scene: the menu with its four panels, the map list, the level select with one page of
-/// three level buttons, the settings with a music toggle and two flags, and the loadout on panel 3
-/// with primaries m4 (free) and awp (1200), secondaries pistol (free) and uzi (900).
+/// The menu scene: the menu with its four panels, the coin shop with six prices, the map list, the
+/// level select in panel 1 with one page of three level buttons, the settings with a music toggle
+/// and two flags, and the loadout on panel 3 with primaries m4 (free) and awp (1200), secondaries
+/// pistol (free) and uzi (900).
 /// </summary>
 public class MenuScene {
 	public menu menu;
@@ -66,8 +67,10 @@ public class MenuScene {
 		for (int i = 0; i < 4; i++) panels[i] = Host.Go("panel" + i, menu.gameObject);
 		menu.panels = panels;
 		buyPanel shop = Host.Add<buyPanel>("buyPanel", menu.gameObject);
-		shop.priceLabels = new UILabel[] { Host.Add<UILabel>("price0", shop.gameObject), Host.Add<UILabel>("price1", shop.gameObject) };
+		shop.priceLabels = new UILabel[6];
+		for (int i = 0; i < 6; i++) shop.priceLabels[i] = Host.Add<UILabel>("price" + i, shop.gameObject);
 		menu._buyPanel = shop.gameObject;
+		menu.levelSelect = Host.Go("levelSelect", panels[1]);
 		Host.Wire(menu);
 
 		nav = Host.Wire(Host.Add<navigation>("navigation", menu.levelSelect));

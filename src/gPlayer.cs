@@ -95,7 +95,7 @@ public class gPlayer : MonoBehaviour {
 	
 	/// <summary>
 	/// shootEn stays false until shootWait fires after the weapon's shootDelay in seconds. Callers
-	/// poll isShootWait. An empty magazine starts a reload instead of firing.
+	/// poll isShootWait. An empty magazine starts a reload instead of firing; reloadWait sets it back.
 	/// </summary>
 	public void Shoot(){
 		
@@ -213,6 +213,7 @@ public class gPlayer : MonoBehaviour {
 			bulletLabel.text = slaveWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		}
 		reloadOk = true;
+		shootEn = true;
 		
 	}
 	

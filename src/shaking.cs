@@ -67,8 +67,9 @@ public class shaking : MonoBehaviour {
 		
 		shakeWeapons();
 		
-		// The multiply compounds on each shot. With shk 1, a y of 0.1 becomes 0.2, then 0.4. x is
-		// zeroed, so recoil never moves sideways.
+		// y and z are scaled for this shot and put back after it. x is zeroed, so recoil never
+		// moves sideways.
+		float y0 = yShaking, z0 = zShaking;
 		xShaking = 0;
 		yShaking = yShaking*shk*2;
 		zShaking = zShaking*shk*2;
@@ -101,6 +102,8 @@ public class shaking : MonoBehaviour {
 				tPos.duration = .7f;
 				break;			
 		}
+		yShaking = y0;
+		zShaking = z0;
 		
 		tPos.Play(true);
 	}

@@ -45,6 +45,11 @@ public class UISlider : MonoBehaviour {
 			if (eventReceiver) eventReceiver.SendMessage(functionName, v);
 		}
 	}
+
+	// Tells the receiver its value once, as it starts.
+	void Start() {
+		if (eventReceiver) eventReceiver.SendMessage(functionName, rawValue);
+	}
 }
 
 public class UIEventListener : MonoBehaviour {

@@ -48,7 +48,9 @@ public class PlayerTests {
 		Assert.True(Weapon(0).GetComponent<Animation>().IsPlaying("reload"));
 		Host.Frames(1.875f);
 		Assert.Equal(0, Weapon(0).bullet);
+		Assert.False(l.player.isShootWait());
 		Host.Frames(0.125f);
+		Assert.True(l.player.isShootWait());
 		Assert.Equal(30, Weapon(0).bullet);
 		Assert.Equal("30", l.player.bulletLabel.text);
 		Assert.Equal(4, Weapon(0).clipGun);
@@ -92,6 +94,8 @@ public class PlayerTests {
 		Assert.Equal(0.2f, System.Math.Abs(to.z - origin.z), 4);
 		Host.Frames(0.75f);
 		Assert.Equal(to, l.shake.transform.position);
+		l.shake.OnShaking();
+		Assert.Equal(0.2f, System.Math.Abs(l.shake.tPos.to.z - l.shake.tPos.from.z), 4);
 	}
 
 	[Fact]

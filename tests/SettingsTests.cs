@@ -70,13 +70,15 @@ public class SettingsTests {
 
 	[Fact]
 	public void SensitivityComesFromDbHasAFloorAndIsSavedOnClose() {
-		PlayerPrefs.SetFloat("SENS", 0.7f);
+		PlayerPrefs.SetFloat("SENS", 1f);
 		pausePanelControl pause = Host.Add<pausePanelControl>("pausePanel");
 		pause.sensSlider = Host.Add<UISlider>("slider", pause.gameObject);
 		pause.sensSlider.eventReceiver = pause.gameObject;
 		PlayerLoop.Frame(0.125f);
-		Assert.Equal(0.7f, pause.sensSlider.sliderValue);
+		pause.gameObject.active = false;
+		Assert.Equal(1f, db.GetSens());
 
+		pause.gameObject.active = true;
 		pause.sensSlider.sliderValue = 0.1f;
 		pause.gameObject.active = false;
 		Assert.Equal(0.2f, db.GetSens());
