@@ -83,6 +83,7 @@ public class SettingsTests {
 		pause.gameObject.active = false;
 		Assert.Equal(0.2f, db.GetSens());
 		pause.gameObject.active = true;
+		Assert.Equal(0.2f, pause.sensSlider.sliderValue);
 		pause.sensSlider.sliderValue = 0.9f;
 		pause.gameObject.active = false;
 		Assert.Equal(0.9f, db.GetSens());
