@@ -98,6 +98,7 @@ public class CharacterVillianV2 : MonoBehaviour {
     public GameObject hostage;
     bool hostageDeath = false;
     bool scenario_hit = false;
+    volatile bool shotDue = false;
 
     /// <summary>
     /// Timer.Interval must be positive, so SetAttackTime must give a range for which
@@ -168,6 +169,7 @@ public class CharacterVillianV2 : MonoBehaviour {
 
         if (!scenario)
         {
+            if (shotDue) { shotDue = false; actAnm = ATTACKMOD; }
             switch (actAnm)
             {
                 case WALK:
@@ -290,7 +292,8 @@ public class CharacterVillianV2 : MonoBehaviour {
 
     /// <summary>
     /// System.Timers.Timer raises Elapsed on a thread-pool thread, so this handler only sets
-    /// fields. The shot itself runs from Update on the main thread once it sees ATTACKMOD.
+    /// shotDue. Update turns it into ATTACKMOD on the main thread, so a hit state set there
+    /// meanwhile does not cost the shot.
     /// </summary>
     void time_Elapsed(System.Object sender, ElapsedEventArgs e)
     {
@@ -307,7 +310,7 @@ public class CharacterVillianV2 : MonoBehaviour {
         // Stopping here makes each random wait fire once. startTimer starts the next wait after
         // the shot.
         time.Stop();
-        actAnm = ATTACKMOD;
+        shotDue = true;
     }
 
     void OnAttack()

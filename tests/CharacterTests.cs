@@ -56,6 +56,13 @@ public class CharacterTests {
 		Vector3 ahead = e.transform.rotation * new Vector3(0, 0, 1);
 		Vector3 toPlayer = l.shake.transform.position - e.transform.position;
 		Assert.Equal(System.Math.Atan2(toPlayer.x, toPlayer.z), System.Math.Atan2(ahead.x, ahead.z), 3);
+
+		// A hit between the timer's tick and the next frame does not cost that shot.
+		Host.Frames(1f);
+		Thread.Sleep(300);
+		e.OnHitBody(10);
+		PlayerLoop.Frame(0.125f);
+		Assert.True(e.shotgunSound.isPlaying);
 	}
 
 	[Fact]
