@@ -104,6 +104,7 @@ public class CharactercivilianV1 : MonoBehaviour {
 
     void delayRun()
     {
+        if (state == DEATH) return;
         navMesh.speed = walkSpeed;
         state = WALK;
         anm_walk();
@@ -169,7 +170,7 @@ public class CharactercivilianV1 : MonoBehaviour {
     {
         navMesh.Stop();
         // A state of -1 stops Update from steering while the scare animation plays. Running starts
-        // 5 s later.
+        // 5 s later, unless the civilian has died by then.
         state = -1;
         anm_scare();
 
@@ -178,6 +179,8 @@ public class CharactercivilianV1 : MonoBehaviour {
 
     void beforeRun()
     {
+        if (state == DEATH) return;
+        navMesh.Resume();
         navMesh.speed = runSpeed;
         state = RUN;
         anm_run();
@@ -199,8 +202,8 @@ public class CharactercivilianV1 : MonoBehaviour {
     }
 
     /// <summary>
-    /// pauseCivil called Animation.Stop, which cleared the clip, so the clip for the current state
-    /// is restarted.
+    /// pauseCivil called Animation.Stop, which cleared the clip, and stopped the agent, so the clip
+    /// for the current state is restarted and a walking or running agent resumed.
     /// </summary>
     public void pauseEndCivil()
     {
@@ -209,10 +212,12 @@ public class CharactercivilianV1 : MonoBehaviour {
         {
             case WALK:
                 anm_walk();
+                navMesh.Resume();
                 break;
 
             case RUN:
                 anm_run();
+                navMesh.Resume();
                 break;
         }
     }

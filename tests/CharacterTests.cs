@@ -57,9 +57,10 @@ public class CharacterTests {
 		Vector3 toPlayer = l.shake.transform.position - e.transform.position;
 		Assert.Equal(System.Math.Atan2(toPlayer.x, toPlayer.z), System.Math.Atan2(ahead.x, ahead.z), 3);
 
-		// A hit between the timer's tick and the next frame does not cost that shot.
+		// A hit between the timer's tick and the next frame does not cost that shot. The timer
+		// ticks 10-20 ms after the last frame; the long wait allows for a slow thread pool.
 		Host.Frames(1f);
-		Thread.Sleep(300);
+		Thread.Sleep(2000);
 		e.OnHitBody(10);
 		PlayerLoop.Frame(0.125f);
 		Assert.True(e.shotgunSound.isPlaying);
@@ -173,11 +174,13 @@ public class CharacterTests {
 		CharactercivilianV1 c = Civilian(new Vector3(0, 0, 0));
 		l.manager.endPanel.active = false;
 		PlayerLoop.Frame(0.125f);
+		c.SetPoint(Host.Go("points").transform);
 		c.OnDeath();
 		PlayerLoop.Frame(0.125f);
 		Assert.True(Playing(c, "death_kneel"));
 		Assert.False(l.manager.endPanel.active);
 		Host.Frames(9.875f);
+		Assert.True(Playing(c, "death_kneel"));
 		Assert.True(c.gameObject);
 		Host.Frames(0.25f);
 		Assert.False(c.gameObject);
