@@ -36,7 +36,7 @@ public class mouseManager : MonoBehaviour {
 				startPos = Input.mousePosition;
 			}
 				
-		}else if(Input.GetMouseButton(1))
+		}else if(Input.GetMouseButtonDown(1))
 		{
 			if(!sniperCamStatus)
 			{
@@ -60,9 +60,8 @@ public class mouseManager : MonoBehaviour {
 				miniCursor.SetActiveRecursively(true);
 			}
 			
-			// GetMouseButton stays true on every held frame. Without this pause, one right-click
-			// would switch the scope on and off repeatedly.
-			System.Threading.Thread.Sleep(200);
+			// GetMouseButtonDown is true only in the frame of the press, so holding the button
+			// switches the scope once.
 		}else if(!Input.GetMouseButton(2)){
 			startPos = new Vector2();
 			start = false;

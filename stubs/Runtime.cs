@@ -75,6 +75,7 @@ namespace UnityEngine {
 	/// </summary>
 	public static class Input {
 		static HashSet<int> buttons = new HashSet<int>();
+		static HashSet<int> buttonsDown = new HashSet<int>();
 		static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		public static Vector3 mousePosition;
 
@@ -82,8 +83,16 @@ namespace UnityEngine {
 			return buttons.Contains(button);
 		}
 
+		/// <summary>
+		/// True only in the frame that the button went down.
+		/// </summary>
+		public static bool GetMouseButtonDown(int button) {
+			return buttonsDown.Contains(button);
+		}
+
 		public static void SetMouseButton(int button, bool pressed) {
-			if (pressed) buttons.Add(button); else buttons.Remove(button);
+			if (!pressed) buttons.Remove(button);
+			else if (buttons.Add(button)) buttonsDown.Add(button);
 		}
 
 		public static bool GetKeyDown(KeyCode key) {
@@ -96,6 +105,7 @@ namespace UnityEngine {
 
 		internal static void EndFrame() {
 			keysDown.Clear();
+			buttonsDown.Clear();
 		}
 	}
 

@@ -139,7 +139,11 @@ public class PlayerTests {
 		Assert.False(mouse.miniCursor.active);
 		Assert.True(mouse.zoomCursor.active && mouse.zoomSlider.active);
 		PlayerLoop.Frame(0.125f);
+		Assert.True(mouse.sniperCam.enabled);
 		Input.SetMouseButton(1, false);
+		PlayerLoop.Frame(0.125f);
+		Input.SetMouseButton(1, true);
+		PlayerLoop.Frame(0.125f);
 		Assert.True(mouse.mainCam.enabled);
 		Assert.False(mouse.sniperCam.enabled);
 		Assert.True(mouse.miniCursor.active);
