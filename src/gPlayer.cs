@@ -23,6 +23,7 @@ public class gPlayer : MonoBehaviour {
 	private int SC;
 	
 	private bool reloadOk = true;
+	private int reloadWeapons;	//the ACTIVE_WEAPONS value that reload() started on
 	
 	
 	/// <summary>
@@ -181,11 +182,13 @@ public class gPlayer : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Invoke takes its delay in seconds, so reloadDelayMs is converted.
+	/// Invoke takes its delay in seconds, so reloadDelayMs is converted. reloadWait refills the
+	/// weapon that was active here, even if changeWeapons ran meanwhile.
 	/// </summary>
 	public void reload(){
 		
 		reloadOk = false;
+		reloadWeapons = ACTIVE_WEAPONS;
 		
 		if (ACTIVE_WEAPONS != -1){
 			if (db.GetFx() == 1){
@@ -205,12 +208,12 @@ public class gPlayer : MonoBehaviour {
 	
 	
 	void reloadWait(){
-		if (ACTIVE_WEAPONS != -1){
+		if (reloadWeapons != -1){
 			masterWespons.GetComponent<WeaponsInfo>().reloadWeaspon();
-			bulletLabel.text = masterWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+			if (ACTIVE_WEAPONS != -1) bulletLabel.text = masterWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		}else {
 			slaveWespons.GetComponent<WeaponsInfo>().reloadWeaspon();
-			bulletLabel.text = slaveWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+			if (ACTIVE_WEAPONS == -1) bulletLabel.text = slaveWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		}
 		reloadOk = true;
 		shootEn = true;

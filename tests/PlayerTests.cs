@@ -74,6 +74,15 @@ public class PlayerTests {
 		Assert.Equal(0, l.player.changeWeapons());
 		Assert.Equal("30", l.player.bulletLabel.text);
 		Assert.Equal(30, l.player.getActiveHealtImpact());
+
+		// A switch during a reload leaves the refill with the weapon that ran dry.
+		Weapon(0).bullet = 0;
+		l.player.Shoot();
+		l.player.changeWeapons();
+		Host.Frames(2f);
+		Assert.Equal(30, Weapon(0).bullet);
+		Assert.Equal(11, Weapon(1).bullet);
+		Assert.Equal("11", l.player.bulletLabel.text);
 	}
 
 	[Fact]
