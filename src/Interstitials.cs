@@ -17,6 +17,12 @@ public class Interstitials : MonoBehaviour {
 		AdMobAndroidManager.interstitialFailedToReceiveAdEvent += admobDidNotReceived;
 	}
 	
+	private void OnDisable() {
+		ChartBoostAndroidManager.didCacheInterstitialEvent -= chartBoostReceived;
+		AdMobAndroidManager.interstitialReceivedAdEvent -= admobReceived;
+		AdMobAndroidManager.interstitialFailedToReceiveAdEvent -= admobDidNotReceived;
+	}
+	
 	void Start () {
 		WebSettings._loadPrefValues();
 		
