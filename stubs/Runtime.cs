@@ -71,7 +71,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// The host sets the mouse and keys; a key is down for one frame.
+	/// The host sets the mouse and keys; a key, or a button press, is down for one frame.
 	/// </summary>
 	public static class Input {
 		static HashSet<int> buttons = new HashSet<int>();
@@ -83,9 +83,6 @@ namespace UnityEngine {
 			return buttons.Contains(button);
 		}
 
-		/// <summary>
-		/// True only in the frame that the button went down.
-		/// </summary>
 		public static bool GetMouseButtonDown(int button) {
 			return buttonsDown.Contains(button);
 		}
