@@ -69,7 +69,7 @@ public class CharacterVillianV2 : MonoBehaviour {
     public GameObject _GameManeger;
     public int hitRate = 6;
 
-    int playStyle = 1;
+    int playStyle = ATT_CROUCH;
     bool pause = false;
     bool scenario_end = true;
     Transform targetObj;
@@ -88,9 +88,9 @@ public class CharacterVillianV2 : MonoBehaviour {
     int attackMax = 0;
     int shotCount = 0;
     bool onstart = false;
-    public int actAnm = -1;
+    public int actAnm = IDLE_NULL;
     bool isDeathAnm = false;
-    bool onWalhHit = false;
+    bool onWalkHit = false;
     int hitShotCount = 0;
     bool headShot = false;
     bool scenario = false;
@@ -119,8 +119,8 @@ public class CharacterVillianV2 : MonoBehaviour {
         anm = GetComponent<Animation>();
         idle01();
 
-        // 1 is ATT_CROUCH, so firing, hit and death use the crouch animations.
-        playStyle = 1;
+        // Firing, hit and death use the crouch animations.
+        playStyle = ATT_CROUCH;
     }
     void MyDestroy()
     {
@@ -318,7 +318,7 @@ public class CharacterVillianV2 : MonoBehaviour {
         // Clears the attack state so Update does not fire again while paused.
         if (pause)
         {
-            actAnm = -1;
+            actAnm = IDLE_NULL;
             return;
         }
 
@@ -334,9 +334,9 @@ public class CharacterVillianV2 : MonoBehaviour {
                     hitShotCount++;
 
                     shotCount++;
-                    // CROUCHTOPRONE is 10, so every tenth shot plays a reload and waits 2 s
-                    // instead of 1 s before the next timer. shotCount then starts over.
-                    if (shotCount == CROUCHTOPRONE)
+                    // Every tenth shot plays a reload and waits 2 s instead of 1 s before the
+                    // next timer. shotCount then starts over.
+                    if (shotCount == 10)
                     {
                         Invoke("reload_still", 0);
                         Invoke("startTimer", 2);
@@ -357,7 +357,7 @@ public class CharacterVillianV2 : MonoBehaviour {
                     hitShotCount++;
 
                     shotCount++;
-                    if (shotCount == CROUCHTOPRONE)
+                    if (shotCount == 10)
                     {
                         Invoke("reload_crouch", 0);
                         Invoke("startTimer", 2);
@@ -422,7 +422,7 @@ public class CharacterVillianV2 : MonoBehaviour {
         {
             // Records that a walk was cut short by a hit. SetDefencePoint then skips starting a
             // run, since the pending Invoke starts one anyway.
-            onWalhHit = true;
+            onWalkHit = true;
             navMesh.Stop();
             hit_still02();
             Invoke("run", 2f);
@@ -535,7 +535,7 @@ public class CharacterVillianV2 : MonoBehaviour {
         {
             defenceIndex = _defenceIndex;
             defencePoint = defenceP;
-            if (!onWalhHit)
+            if (!onWalkHit)
             {
                 run();
             }
