@@ -247,12 +247,12 @@ public class envanterPanel : MonoBehaviour {
 			string prim = db.GetPrimaryW();
 			string secon = db.GetSecondaryW();
 			
-			int findedPrimary = 0;
-			int findedScondary = 0;
+			int foundPrimary = 0;
+			int foundSecondary = 0;
 			
 			for (int i=0 ; i!=itemList_Primary.Count ; i++){
 				if (prim == itemList_Primary[i].GetComponent<envItem>().prefabName){
-					findedPrimary = i;
+					foundPrimary = i;
 					Debug.Log("Find "+i+prim+"-"+itemList_Primary[i].GetComponent<envItem>().prefabName);
 					break;
 				}
@@ -260,12 +260,12 @@ public class envanterPanel : MonoBehaviour {
 			
 			for (int ii=0 ; ii!=itemList_secondary.Count ; ii++){
 				if (secon == itemList_secondary[ii].GetComponent<envItem>().prefabName){
-					findedScondary = ii;
+					foundSecondary = ii;
 					break;
 				}
 			}
-			defaultPrimary = itemList_Primary[findedPrimary];
-			defaultSecondary = itemList_secondary[findedScondary];
+			defaultPrimary = itemList_Primary[foundPrimary];
+			defaultSecondary = itemList_secondary[foundSecondary];
 		}
 		// Stays visible until InitDefaults hides it one second later.
 		loadingPanel.SetActiveRecursively(true);
@@ -477,9 +477,9 @@ public class envanterPanel : MonoBehaviour {
 	/// secondary stored, it equips directly.
 	/// </summary>
 	void OnClick_EmployPR(){
-		string prim = db.GetSecondaryW();
-		if (prim!=string.Empty){
-			if (prim == dataPref.prefabName){
+		string secon = db.GetSecondaryW();
+		if (secon!=string.Empty){
+			if (secon == dataPref.prefabName){
 				showDialog(0);
 			}else {
 				db.SetPrimaryW(dataPref.prefabName);

@@ -16,8 +16,8 @@ public class gPlayer : MonoBehaviour {
 	public shaking _shaking;
 	
 	
-	GameObject masterWespons;
-	GameObject slaveWespons;
+	GameObject masterWeapons;
+	GameObject slaveWeapons;
 	
 	private int PR;
 	private int SC;
@@ -40,24 +40,24 @@ public class gPlayer : MonoBehaviour {
 		ACTIVE_WEAPONS = 0;
 		
 		
-		masterWespons = (GameObject)Instantiate (this.weapons[PR]);
-		masterWespons.transform.parent = gameObject.transform;
-		masterWespons.transform.localPosition = new Vector3 (0,0,0);
-		masterWespons.transform.rotation = new Quaternion(0,0,0,0);
-		masterWespons.transform.Rotate(new Vector3(334.4f,0,0));
-		masterWespons.GetComponent<WeaponsInfo>().InitWeaspon();
+		masterWeapons = (GameObject)Instantiate (this.weapons[PR]);
+		masterWeapons.transform.parent = gameObject.transform;
+		masterWeapons.transform.localPosition = new Vector3 (0,0,0);
+		masterWeapons.transform.rotation = new Quaternion(0,0,0,0);
+		masterWeapons.transform.Rotate(new Vector3(334.4f,0,0));
+		masterWeapons.GetComponent<WeaponsInfo>().InitWeaspon();
 		// "00" pads to two digits: 7 shows "07" and 123 shows "123".
-		bulletLabel.text = masterWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+		bulletLabel.text = masterWeapons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		
-		slaveWespons = (GameObject)Instantiate (this.weapons[SC]);
-		slaveWespons.transform.parent = gameObject.transform;		
-		slaveWespons.transform.localPosition = new Vector3 (-1,-1,-1);
-		slaveWespons.transform.rotation = new Quaternion(0,0,0,0);
-		slaveWespons.transform.Rotate(new Vector3(334.4f,0,0));
-		slaveWespons.GetComponent<TweenPosition>().from = new Vector3(0,-1,-1);
-		slaveWespons.GetComponent<TweenPosition>().to = new Vector3(0,-1,-1);
-		slaveWespons.GetComponent<TweenPosition>().Reset();
-		slaveWespons.GetComponent<TweenPosition>().Play(true);
+		slaveWeapons = (GameObject)Instantiate (this.weapons[SC]);
+		slaveWeapons.transform.parent = gameObject.transform;		
+		slaveWeapons.transform.localPosition = new Vector3 (-1,-1,-1);
+		slaveWeapons.transform.rotation = new Quaternion(0,0,0,0);
+		slaveWeapons.transform.Rotate(new Vector3(334.4f,0,0));
+		slaveWeapons.GetComponent<TweenPosition>().from = new Vector3(0,-1,-1);
+		slaveWeapons.GetComponent<TweenPosition>().to = new Vector3(0,-1,-1);
+		slaveWeapons.GetComponent<TweenPosition>().Reset();
+		slaveWeapons.GetComponent<TweenPosition>().Play(true);
 
 	}
 	
@@ -81,10 +81,10 @@ public class gPlayer : MonoBehaviour {
 	
 	//İKİNCİL ATAMA
 	int findSC(){
-		string prim = db.GetSecondaryW();
+		string secon = db.GetSecondaryW();
 		for (int i=0 ; i!= weapons.Length ; i++){
 			string data = weapons[i].GetComponent<WeaponsInfo>().prefabName;
-			if (prim == data){
+			if (secon == data){
 				return i;
 			}
 		}
@@ -103,36 +103,36 @@ public class gPlayer : MonoBehaviour {
 		shootEn = false;
 		
 		if (ACTIVE_WEAPONS != -1){						
-			if (masterWespons.GetComponent<WeaponsInfo>().bullet != 0){				
+			if (masterWeapons.GetComponent<WeaponsInfo>().bullet != 0){				
 				if (db.GetFx() == 1){
-					masterWespons.GetComponent<WeaponsInfo>().sound.Play();	
+					masterWeapons.GetComponent<WeaponsInfo>().sound.Play();	
 				}
 				
-				masterWespons.GetComponent<Animation>().Play("shoot");
-				masterWespons.GetComponent<WeaponsInfo>().shootBullet();
-				bulletLabel.text = masterWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+				masterWeapons.GetComponent<Animation>().Play("shoot");
+				masterWeapons.GetComponent<WeaponsInfo>().shootBullet();
+				bulletLabel.text = masterWeapons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 				
 				onShaking();
 				
-				Invoke("shootWait",masterWespons.GetComponent<WeaponsInfo>().shootDelay);
+				Invoke("shootWait",masterWeapons.GetComponent<WeaponsInfo>().shootDelay);
 				
 				
 			}else {
 				reload();
 			}
 		}else{
-			if (slaveWespons.GetComponent<WeaponsInfo>().bullet != 0){
+			if (slaveWeapons.GetComponent<WeaponsInfo>().bullet != 0){
 				if (db.GetFx() == 1){
-					slaveWespons.GetComponent<WeaponsInfo>().sound.Play();
+					slaveWeapons.GetComponent<WeaponsInfo>().sound.Play();
 				}
 				
-				slaveWespons.GetComponent<Animation>().Play("shoot");
-				slaveWespons.GetComponent<WeaponsInfo>().shootBullet();
-				bulletLabel.text = slaveWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+				slaveWeapons.GetComponent<Animation>().Play("shoot");
+				slaveWeapons.GetComponent<WeaponsInfo>().shootBullet();
+				bulletLabel.text = slaveWeapons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 				
 				onShaking();
 								
-				Invoke("shootWait",slaveWespons.GetComponent<WeaponsInfo>().shootDelay);
+				Invoke("shootWait",slaveWeapons.GetComponent<WeaponsInfo>().shootDelay);
 				
 			}else {
 				reload();	
@@ -142,13 +142,13 @@ public class gPlayer : MonoBehaviour {
 	
 	public bool isShoot(){
 		if (ACTIVE_WEAPONS != -1){						
-			if (masterWespons.GetComponent<WeaponsInfo>().bullet != 0){				
+			if (masterWeapons.GetComponent<WeaponsInfo>().bullet != 0){				
 				return true;
 			}else {
 				return false;
 			}
 		}else{
-			if (slaveWespons.GetComponent<WeaponsInfo>().bullet != 0){
+			if (slaveWeapons.GetComponent<WeaponsInfo>().bullet != 0){
 				return true;
 			}else {
 				return false;
@@ -192,16 +192,16 @@ public class gPlayer : MonoBehaviour {
 		
 		if (ACTIVE_WEAPONS != -1){
 			if (db.GetFx() == 1){
-				masterWespons.GetComponent<WeaponsInfo>().reloadSound.Play();
+				masterWeapons.GetComponent<WeaponsInfo>().reloadSound.Play();
 			}
-			masterWespons.GetComponent<Animation>().Play("reload");			
-			Invoke("reloadWait",masterWespons.GetComponent<WeaponsInfo>().reloadDelayMs / 1000f);
+			masterWeapons.GetComponent<Animation>().Play("reload");			
+			Invoke("reloadWait",masterWeapons.GetComponent<WeaponsInfo>().reloadDelayMs / 1000f);
 		}else {
 			if (db.GetFx() == 1){
-				slaveWespons.GetComponent<WeaponsInfo>().reloadSound.Play();
+				slaveWeapons.GetComponent<WeaponsInfo>().reloadSound.Play();
 			}
-			slaveWespons.GetComponent<Animation>().Play("reload");
-			Invoke("reloadWait",slaveWespons.GetComponent<WeaponsInfo>().reloadDelayMs / 1000f);
+			slaveWeapons.GetComponent<Animation>().Play("reload");
+			Invoke("reloadWait",slaveWeapons.GetComponent<WeaponsInfo>().reloadDelayMs / 1000f);
 		}
 	}
 	
@@ -209,11 +209,11 @@ public class gPlayer : MonoBehaviour {
 	
 	void reloadWait(){
 		if (reloadWeapons != -1){
-			masterWespons.GetComponent<WeaponsInfo>().reloadWeaspon();
-			if (ACTIVE_WEAPONS != -1) bulletLabel.text = masterWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+			masterWeapons.GetComponent<WeaponsInfo>().reloadWeaspon();
+			if (ACTIVE_WEAPONS != -1) bulletLabel.text = masterWeapons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		}else {
-			slaveWespons.GetComponent<WeaponsInfo>().reloadWeaspon();
-			if (ACTIVE_WEAPONS == -1) bulletLabel.text = slaveWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+			slaveWeapons.GetComponent<WeaponsInfo>().reloadWeaspon();
+			if (ACTIVE_WEAPONS == -1) bulletLabel.text = slaveWeapons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		}
 		reloadOk = true;
 		shootEn = true;
@@ -224,26 +224,26 @@ public class gPlayer : MonoBehaviour {
 	
 	public float getActiveShaking(){
 		if (ACTIVE_WEAPONS == 0){
-			return masterWespons.GetComponent<WeaponsInfo>().shakingVal;
+			return masterWeapons.GetComponent<WeaponsInfo>().shakingVal;
 		}else {
-			return slaveWespons.GetComponent<WeaponsInfo>().shakingVal;
+			return slaveWeapons.GetComponent<WeaponsInfo>().shakingVal;
 		}
 	}
 	
 	public float getActiveZoomLimit(){
 		if (ACTIVE_WEAPONS == 0){
-			return masterWespons.GetComponent<WeaponsInfo>().zoomLimit;
+			return masterWeapons.GetComponent<WeaponsInfo>().zoomLimit;
 		}else {
-			return slaveWespons.GetComponent<WeaponsInfo>().zoomLimit;
+			return slaveWeapons.GetComponent<WeaponsInfo>().zoomLimit;
 		}		
 	}
 	
 	
 	public int getActiveHealtImpact(){
 		if (ACTIVE_WEAPONS == 0){
-			return masterWespons.GetComponent<WeaponsInfo>().healthImpact;
+			return masterWeapons.GetComponent<WeaponsInfo>().healthImpact;
 		}else {
-			return slaveWespons.GetComponent<WeaponsInfo>().healthImpact;
+			return slaveWeapons.GetComponent<WeaponsInfo>().healthImpact;
 		}	
 	}
 	
@@ -255,13 +255,13 @@ public class gPlayer : MonoBehaviour {
 		if (ACTIVE_WEAPONS != -1){
 			ACTIVE_WEAPONS = -1;
 			
-			TweenPosition tom = masterWespons.GetComponent<TweenPosition>();
+			TweenPosition tom = masterWeapons.GetComponent<TweenPosition>();
 			tom.from = new Vector3(0,0,0);
 			tom.to = new Vector3(0,-1,-1);
 			tom.Reset();
 			tom.Play(true);
 			
-			TweenPosition tos = slaveWespons.GetComponent<TweenPosition>();
+			TweenPosition tos = slaveWeapons.GetComponent<TweenPosition>();
 			tos.from = new Vector3(0,-1,-1);
 			tos.to = new Vector3(0,0,0);
 			tos.Reset();
@@ -270,13 +270,13 @@ public class gPlayer : MonoBehaviour {
 		}else {
 			ACTIVE_WEAPONS = 0;
 			
-			TweenPosition tos = slaveWespons.GetComponent<TweenPosition>();
+			TweenPosition tos = slaveWeapons.GetComponent<TweenPosition>();
 			tos.from = new Vector3(0,0,0);
 			tos.to = new Vector3(0,-1,-1);
 			tos.Reset();
 			tos.Play(true);
 			
-			TweenPosition tom = masterWespons.GetComponent<TweenPosition>();
+			TweenPosition tom = masterWeapons.GetComponent<TweenPosition>();
 			tom.from = new Vector3(0,-1,-1);
 			tom.to = new Vector3(0,0,0);
 			tom.Reset();
@@ -284,9 +284,9 @@ public class gPlayer : MonoBehaviour {
 
 		}
 		if (ACTIVE_WEAPONS != -1){
-			bulletLabel.text = masterWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+			bulletLabel.text = masterWeapons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		}else {
-			bulletLabel.text = slaveWespons.GetComponent<WeaponsInfo>().bullet.ToString("00");
+			bulletLabel.text = slaveWeapons.GetComponent<WeaponsInfo>().bullet.ToString("00");
 		}
 		return ACTIVE_WEAPONS;
 	}
@@ -294,9 +294,9 @@ public class gPlayer : MonoBehaviour {
 	
 	public bool isZoom(){
 		if (ACTIVE_WEAPONS != -1){
-			return masterWespons.GetComponent<WeaponsInfo>().zoom;
+			return masterWeapons.GetComponent<WeaponsInfo>().zoom;
 		}else{
-			return slaveWespons.GetComponent<WeaponsInfo>().zoom;
+			return slaveWeapons.GetComponent<WeaponsInfo>().zoom;
 		}		
 	}
 	
