@@ -6,9 +6,8 @@ public class missions : MonoBehaviour {
 	
 	void OnEnable () {
 
-		string ttl = Localization.Localize("LEVEL");
 		// The level number is padded to two digits; for example, level 7 shows as "07".
-		title.text= ttl+" "+PlayerPrefs.GetInt("ACT_LEVEL",0).ToString("00");
+		title.text= Localization.Localize("LEVEL")+" "+PlayerPrefs.GetInt("ACT_LEVEL",0).ToString("00");
 	}
 
 	public void setText(string mText){

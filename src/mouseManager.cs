@@ -31,7 +31,7 @@ public class mouseManager : MonoBehaviour {
 				float difx = startPos.x - Input.mousePosition.x;
 				float dify = startPos.y - Input.mousePosition.y;
 
-				camtest(difx,dify);
+				rotateCam(difx,dify);
 				
 				startPos = Input.mousePosition;
 			}
@@ -72,12 +72,10 @@ public class mouseManager : MonoBehaviour {
 	/// Pixel drag is divided by 30: a 60 px horizontal drag yaws the handle 2 degrees, and vertical
 	/// drag pitches the camera.
 	/// </summary>
-	void camtest(float difx,float dify){
-		Quaternion rot = camHandle.transform.rotation;
-		camHandle.transform.rotation = rot*Quaternion.Euler(0,-(difx/30),0);			
+	void rotateCam(float difx,float dify){
+		camHandle.transform.rotation *= Quaternion.Euler(0,-(difx/30),0);			
 		
-		Quaternion rot_= mainCam.transform.rotation;
-		mainCam.transform.rotation = rot_*Quaternion.Euler((dify/30),0,0);			
+		mainCam.transform.rotation *= Quaternion.Euler((dify/30),0,0);			
 	}
 
 	public void OnShoot(){

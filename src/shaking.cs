@@ -34,7 +34,7 @@ public class shaking : MonoBehaviour {
 	
 	void CreateEnd(){
 		// Every shake tween starts from this captured position.
-		tPos.from = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		tPos.from = transform.position;
 	}
 	
 	void shakeWeapons()
@@ -45,16 +45,13 @@ public class shaking : MonoBehaviour {
 		
 		int val = Randoms.GetRandomPlayStyle();
 		
-		Quaternion rt1 = transform.rotation;
-		
 		if(val == 0){
-			transform.rotation = rt1*Quaternion.Euler(0,rot,0);			
+			transform.rotation *= Quaternion.Euler(0,rot,0);			
 		}else{
-			transform.rotation = rt1*Quaternion.Euler(0,-rot,0);	
+			transform.rotation *= Quaternion.Euler(0,-rot,0);	
 		}
 		
-		Quaternion rt2 = cam.transform.rotation;
-			cam.transform.rotation = rt2*Quaternion.Euler(-rot,0,0);			
+			cam.transform.rotation *= Quaternion.Euler(-rot,0,0);			
 	}
 	
 	public void OnShaking(){
@@ -130,16 +127,13 @@ public class shaking : MonoBehaviour {
 		
 		int val = Randoms.GetRandomPlayStyle();
 		
-		Quaternion rt1 = transform.rotation;
-		
 		if(val == 0){
-			transform.rotation = rt1*Quaternion.Euler(0,rot,0);			
+			transform.rotation *= Quaternion.Euler(0,rot,0);			
 		}else{
-			transform.rotation = rt1*Quaternion.Euler(0,-rot,0);			
+			transform.rotation *= Quaternion.Euler(0,-rot,0);			
 		}
 		
-		Quaternion rt2 = cam.transform.rotation;
-		cam.transform.rotation = rt2*Quaternion.Euler(-rot,0,0);
+		cam.transform.rotation *= Quaternion.Euler(-rot,0,0);
 		
 		switch(rnd){
 			case 0:
