@@ -22,7 +22,7 @@ public class CharactercivilianV1 : MonoBehaviour {
     int pointCount = 0;
     NavMeshAgent navMesh;
     bool deathEn = false;
-    GameObject _gameManger;
+    GameObject _gameManager;
     bool scenarioEn = false;
     bool pause = false;
     public BoxCollider coll;
@@ -162,7 +162,7 @@ public class CharactercivilianV1 : MonoBehaviour {
 
         if(scenarioEn)
         {
-            _gameManger.GetComponent<gameManager>().OnScenarioEnd();
+            _gameManager.GetComponent<gameManager>().OnScenarioEnd();
         }
     }
 
@@ -190,7 +190,7 @@ public class CharactercivilianV1 : MonoBehaviour {
     public void set_sadAnm(GameObject gameManagerObj)
     {
         scenarioEn = true;
-        _gameManger = gameManagerObj;
+        _gameManager = gameManagerObj;
         Invoke("anm_scare",0.5f);
     }
 

@@ -82,7 +82,7 @@ public class Interstitials : MonoBehaviour {
 		if(PlayerPrefs.GetInt(System.DateTime.UtcNow.ToShortDateString(),0)>=dailyView)
 	        return;
 
-		bool isBoost = false;
+		bool trySecondary = false;
 
 		if(primary.Equals("chartboost")){
 			Debug.Log ("showChartboost");
@@ -91,7 +91,7 @@ public class Interstitials : MonoBehaviour {
 				chartboostCached = false;
 			}else
 			{
-				isBoost = true;
+				trySecondary = true;
 			}
 		}
 
@@ -102,12 +102,12 @@ public class Interstitials : MonoBehaviour {
 				admobCached = false;
 			}else
 			{
-				isBoost = true;
+				trySecondary = true;
 			}
 		}
 
         // When the primary network has nothing cached, the secondary network is tried.
-        if(isBoost)
+        if(trySecondary)
 		{
 			if(secondary.Equals("chartboost")){
 				Debug.Log ("showChartboost");

@@ -9,10 +9,6 @@ public class NetworkPopup_Icon : MonoBehaviour {
 
 	private static bool isSpinning = false;
 
-	public NetworkPopup_Icon()
-	{
-	}
-
 	private static NetworkPopup_Icon instance = null;
 	
 	void Start () 
